@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class touchdestoryscript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+
+    void OnMouseDown () {
+        Destroy (this.gameObject);
+    }
+
+    // Update is called once per frame
+    void Update () {
+		
+	}
+}
