@@ -1,0 +1,61 @@
+// Drives a scene the example builds with a player's clicks, presses and waits.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public static class Player
+{
+	public const int FIRE = 1, WATER = 2, EARTH = 3, HOLY = 4;
+
+	public static GameScript Game => GameObject.FindGameObjectWithTag ("GameController").GetComponent<GameScript> ();
+	public static string Shown => Engine.Look ();
+	public static bool Popup => Game.popupobject.getshowpopup ();
+	public static List<int> Hand => Game.hand.gethandlist ();
+
+	public static void Start (string scene, int seed)
+	{
+		Scenes.Register ();
+		Random.InitState (seed);
+		Engine.Load (scene);
+		Engine.Run (2);
+	}
+
+	public static void Click (GameObject target, float seconds = 2)
+	{
+		Assert.True (target != null, "nothing to click");
+		Engine.Click (target);
+		Engine.Run (seconds);
+	}
+
+	public static void Click (string name, float seconds = 2) => Click (Engine.Find (name), seconds);
+
+	public static void Press (string label, float seconds = 2)
+	{
+		Engine.Press (label);
+		Engine.Run (seconds);
+	}
+
+	// The first hand card of that element that is not selected yet.
+	public static GameObject Card (int element) => Game.hand.handobject.transform.Cast<Transform> ()
+		.Select (t => t.GetComponent<HandscriptElement> ()).FirstOrDefault (h => h.elementcode == element && !h.getselected ())?.gameObject;
+
+	public static void Pay (params int [] elements)
+	{
+		foreach (int e in elements) Click (Card (e), 0.5f);
+		Engine.Run (2);
+	}
+
+	// The select button or arrow over a spell book.
+	public static void Choose (Spellbookscript book) => Click (book.spellbookname.GetComponentInChildren<Arrowscript> ().gameObject);
+
+	public static void WaitForPhase (int phase, float seconds = 20)
+	{
+		for (; seconds > 0 && Game.phase.CurrentPhase != phase; seconds -= 0.5f) Engine.Run (0.5f);
+		Assert.Equal (phase, Game.phase.CurrentPhase);
+	}
+
+	public static string [] Spells (Spellbookscript book) => book.getallspells ().Select (s => s.spellname).ToArray ();
+}
