@@ -73,7 +73,7 @@ public class GameTests
 	{
 		Start ("GameScene", 1);
 		Choose (Game.spellbook1);
-		Click ("OK button");
+		Stop ();
 		WaitForPhase (3);
 		Click ("Rearrange");
 		Assert.Empty (Hand);
@@ -99,7 +99,7 @@ public class GameTests
 	{
 		Start ("GameScene", 1);
 		Choose (Game.spellbook1);
-		Click ("OK button");
+		Stop ();
 		WaitForPhase (3);
 		Click ("Skip learning");
 		Press ("No");
@@ -115,7 +115,7 @@ public class GameTests
 	{
 		Start ("GameScene", 1);
 		Choose (Game.spellbook1);
-		Click ("OK button");
+		Stop ();
 		WaitForPhase (3);
 		Click ("Skip learning");
 		Press ("Yes");
@@ -193,7 +193,7 @@ public class GameTests
 		Click ("Academy");
 		Assert.Equal (-17f, academy.position.x, 2);
 		Choose (Game.spellbook1);
-		Click ("OK button");
+		Stop ();
 		WaitForPhase (3);
 		Engine.Run (2);
 		Assert.Equal (-1.5f, academy.position.x, 2);

@@ -51,11 +51,51 @@ public static class Player
 	// The select button or arrow over a spell book.
 	public static void Choose (Spellbookscript book) => Click (book.spellbookname.GetComponentInChildren<Arrowscript> ().gameObject);
 
-	public static void WaitForPhase (int phase, float seconds = 20)
+	public static void WaitFor (System.Func<bool> done, float seconds = 20)
 	{
-		for (; seconds > 0 && Game.phase.CurrentPhase != phase; seconds -= 0.5f) Engine.Run (0.5f);
+		for (; seconds > 0 && !done (); seconds -= 0.5f) Engine.Run (0.5f);
+	}
+
+	public static void WaitForPhase (int phase)
+	{
+		WaitFor (() => Game.phase.CurrentPhase == phase);
 		Assert.Equal (phase, Game.phase.CurrentPhase);
 	}
 
+	// Presses the banner's Stop once it is up.
+	public static void Stop ()
+	{
+		WaitFor (() => Game.bannercontrol.nookbtn.btntext.text == "Stop" && Engine.Find ("OK button") != null);
+		Click ("OK button");
+	}
+
 	public static string [] Spells (Spellbookscript book) => book.getallspells ().Select (s => s.spellname).ToArray ();
+
+	// Stops casting, skips learning and closes the opponent's popup: a round in which the player does nothing.
+	public static void PassRound ()
+	{
+		WaitForPhase (2);
+		Choose (Game.spellbook1);
+		Stop ();
+		WaitForPhase (3);
+		Click ("Skip learning");
+		Press ("Yes");
+		NextRound ();
+	}
+
+	public static void NextRound ()
+	{
+		WaitForPhase (5);
+		Engine.Run (2);
+		Press ("OK");
+	}
+
+	public static void Learn (string spell, Spellbookscript book, params int [] cost)
+	{
+		Click (spell);
+		Press ("Yes");
+		Pay (cost);
+		Choose (book);
+		NextRound ();
+	}
 }
