@@ -37,8 +37,8 @@ public class FlowTests
 		WaitForPhase (2);
 	}
 
-	[Theory, InlineData (0)]
-	public void Spell_effects_draw_and_extract (int seed)
+	[Theory, InlineData (0, false), InlineData (0, true)]
+	public void Spell_effects_draw_and_extract_or_with_Stop_move_HP_to_VP (int seed, bool stop)
 	{
 		Start ("GameScene", seed);
 		Choose (Game.spellbook3);
@@ -53,11 +53,117 @@ public class FlowTests
 		Assert.Contains ("Prompt: Please select element that you want to extract.", Shown);
 		int vp = Game.player1.Vp, count = Hand.Count, element = Hand [0];
 		string discarded = Shown.Split ('\n').First (l => l.StartsWith ("Discard count"));
-		Click (Card (element));
-		Engine.Run (2);
+		if (stop) {
+			Stop ();
+			Assert.Contains ("popup: You have no hand for this extracting, 1 HP will be moving to Score.", Shown);
+			Press ("OK");
+			Assert.Equal (11, Game.player1.Hp);
+		} else {
+			Click (Card (element));
+			Engine.Run (2);
+			Assert.Equal (count - 1, Hand.Count);
+			Assert.Contains (discarded, Shown);
+		}
 		Assert.Equal (vp + 1, Game.player1.Vp);
-		Assert.Equal (count - 1, Hand.Count);
-		Assert.Contains (discarded, Shown);
 		Assert.Contains ("Prompt: Pay EARTH  for Earth Call", Shown);
+	}
+
+	[Theory, InlineData (2)]
+	public void Shields_are_picked_from_an_element_deck_until_it_leaves_the_board (int seed)
+	{
+		Start ("GameScene", seed);
+		Choose (Game.spellbook1);
+		Stop ();
+		WaitForPhase (3);
+		Learn ("Stone Ward", Game.spellbook1, EARTH, Hand.First (e => e != EARTH));
+		PlayUntil (() => Engine.Find ("Fire deck") == null, () => {
+			Choose (Game.spellbook1);
+			if (Card (HOLY) != null) {
+				Pay (HOLY);
+				Click ("Fire deck");
+			}
+			Stop ();
+		});
+		Assert.DoesNotContain ("Fire deck count", Shown);
+		Assert.Contains ("Water deck count: 4", Shown);
+	}
+
+	[Theory, InlineData (0)]
+	public void The_opponent_reaching_20_VP_wins_and_the_game_goes_back_to_the_menu (int seed)
+	{
+		Start ("GameScene", seed);
+		PlayUntil (() => Shown.Contains ("You lose!"), () => {
+			Choose (Game.spellbook1);
+			Stop ();
+		});
+		Assert.Contains ("popup: Your opponent reach 20 VP! You lose!", Shown);
+		Press ("OK");
+		Assert.Equal ("Menuscreen", Engine.Scene);
+	}
+
+	[Fact]
+	public void The_tutorial_explains_the_first_round_then_plays_as_the_game ()
+	{
+		Start ("TutorialScene", 2);
+		var told = new List<string> ();
+		Read (told);
+		Assert.Contains ("There are totally 2 winning conditions.", told);
+		Assert.Contains ("Each spell has a cast cost, and a cast effect.", told);
+		Click ("Rule page 1(Clone)");
+		Read (told);
+		Click ("Rule page 2(Clone)");
+		Read (told);
+		Assert.Equal ("When casting spell you will need to spend the casting cost from your hand.", told.Last ());
+		Assert.Equal (4, Shown.Split ("Arrow(Clone)").Length - 1);
+		Engine.Click (null);
+		Read (told);
+		Assert.StartsWith ("Normally you can choose any spellbook", told.Last ());
+		Assert.Equal (1, Shown.Split ("Select(Clone)").Length - 1);
+		Choose (Game.spellbook1);
+		Stop ();
+		WaitForPhase (3);
+		Read (told);
+		Assert.Equal ("Remember, you can learn one spell or rearrange spell once during the learning phase.", told.Last ());
+		Click ("Skip learning");
+		Press ("Yes");
+		Read (told);
+		Assert.Contains ("In the app, this part is done automatically.", told);
+		Assert.StartsWith ("AI has complete his action.", told.Last ());
+		WaitForPhase (2);
+		Assert.False (Popup);
+		Assert.Equal (3, Shown.Split ("Select(Clone)").Length - 1);
+	}
+
+	[Fact]
+	public void Cards_fly_effects_move_cards_glow_and_arrows_bob ()
+	{
+		Scenes.Register ();
+		Random.InitState (2);
+		Engine.Load ("GameScene");
+		Engine.Run (0.1f);
+		GameObject card = Engine.Find ("Card(Clone)");
+		float x = card.transform.position.x;
+		Engine.Run (0.1f);
+		Assert.True (card.transform.position.x < x);
+		Engine.Run (2);
+		Assert.True (card == null);
+		Transform select = Game.spellbook1.spellbookname.GetComponentInChildren<Arrowscript> ().transform;
+		float y = select.position.y;
+		Engine.Run (0.1f);
+		Assert.NotEqual (y, select.position.y);
+		Choose (Game.spellbook1);
+		SpriteRenderer glow = Card (FIRE).GetComponentInChildren<SpriteRenderer> ();
+		Assert.True (glow.color.a > 0);
+		Engine.Click (Card (FIRE));
+		GameObject attack = null;
+		for (int i = 0; i < 300 && attack == null; i++) {
+			Engine.Frame ();
+			attack = Engine.Find ("Attack effect(Clone)");
+		}
+		y = attack.transform.position.y;
+		Engine.Run (0.1f);
+		Assert.True (attack.transform.position.y > y);
+		Engine.Run (2);
+		Assert.True (attack == null);
 	}
 }

@@ -98,4 +98,27 @@ public static class Player
 		Choose (book);
 		NextRound ();
 	}
+
+	// Plays on: closes popups, casts with the given choice once the select buttons are up, skips learning.
+	public static void PlayUntil (System.Func<bool> done, System.Action cast)
+	{
+		for (int step = 0; step < 500 && Engine.Scene == "GameScene" && !done (); step++) {
+			if (Popup) Press ("OK");
+			else if (Game.phase.CurrentPhase == 2 && Game.spellbook1.spellbookname.GetComponentInChildren<Arrowscript> () != null) cast ();
+			else if (Game.phase.CurrentPhase == 3) {
+				Click ("Skip learning");
+				Press ("Yes");
+			} else Engine.Run (1);
+		}
+		Assert.True (done ());
+	}
+
+	// Presses OK on each popup that comes up, keeping the texts.
+	public static void Read (List<string> told)
+	{
+		for (WaitFor (() => Popup, 3); Popup; WaitFor (() => Popup, 3)) {
+			told.Add (Shown.Split ('\n').First (l => l.StartsWith ("popup: ") && !l.StartsWith ("popup: [")).Substring (7));
+			Press ("OK", 0.1f);
+		}
+	}
 }
