@@ -148,6 +148,7 @@ public class Spell : MonoBehaviour {
 				tmplist.Add(gamecontroller.SelectedAction);
 				gamecontroller.hand.banishresources (tmplist);
 				gamecontroller.player1.Vp += 1;
+				gamecontroller.bannercontrol.changedisplay(false);
 			}
 			else{
 				gamecontroller.popupobject.setupnotificationpopup ("You have no hand for this extracting, 1 HP will be moving to Score.");

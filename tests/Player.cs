@@ -65,7 +65,7 @@ public static class Player
 	// Presses the banner's Stop once it is up.
 	public static void Stop ()
 	{
-		WaitFor (() => Game.bannercontrol.nookbtn.btntext.text == "Stop" && Engine.Find ("OK button") != null);
+		WaitFor (() => Game.bannercontrol.getondisplay () && Game.bannercontrol.nookbtn.btntext.text == "Stop");
 		Click ("OK button");
 	}
 

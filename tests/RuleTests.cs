@@ -55,6 +55,25 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void Fewer_than_two_elements_pass_the_learning_phase_with_a_popup ()
+	{
+		Start ("GameScene", 26);
+		Choose (Game.spellbook1);
+		Stop ();
+		WaitForPhase (3);
+		Learn ("Bright Lance", Game.spellbook2, HOLY, FIRE);
+		WaitForPhase (2);
+		Choose (Game.spellbook2);
+		Pay (WATER, EARTH, HOLY);
+		Stop ();
+		WaitFor (() => Popup);
+		Assert.Contains ("popup: You have insufficient elements to learn spell", Shown);
+		Assert.Single (Hand);
+		Press ("OK");
+		WaitForPhase (5);
+	}
+
+	[Fact]
 	public void Stop_while_rearranging_leaves_the_spell_in_the_trash_pile ()
 	{
 		Start ("GameScene", 1);
