@@ -114,13 +114,7 @@ public class GameTests
 	public void Phase4_discards_the_hand_and_draws_four_then_the_opponent_acts ()
 	{
 		Start ("GameScene", 1);
-		Choose (Game.spellbook1);
-		Stop ();
-		WaitForPhase (3);
-		Click ("Skip learning");
-		Press ("Yes");
-		WaitForPhase (5);
-		Engine.Run (2);
+		PassToOpponent ();
 		Assert.Equal (4, Hand.Count);
 		Assert.Contains ("Deck count: 4", Shown);
 		Assert.Contains ("Discard count: 4", Shown);

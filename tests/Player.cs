@@ -71,8 +71,8 @@ public static class Player
 
 	public static string [] Spells (Spellbookscript book) => book.getallspells ().Select (s => s.spellname).ToArray ();
 
-	// Stops casting, skips learning and closes the opponent's popup: a round in which the player does nothing.
-	public static void PassRound ()
+	// Stops casting, skips learning and waits for the opponent's popup.
+	public static void PassToOpponent ()
 	{
 		WaitForPhase (2);
 		Choose (Game.spellbook1);
@@ -80,7 +80,14 @@ public static class Player
 		WaitForPhase (3);
 		Click ("Skip learning");
 		Press ("Yes");
-		NextRound ();
+		WaitForPhase (5);
+		Engine.Run (2);
+	}
+
+	public static void PassRound ()
+	{
+		PassToOpponent ();
+		Press ("OK");
 	}
 
 	public static void NextRound ()

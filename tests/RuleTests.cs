@@ -116,13 +116,7 @@ public class RuleTests
 	public void The_opponent_takes_one_random_action (int seed, string told, string state)
 	{
 		Start ("GameScene", seed);
-		Choose (Game.spellbook1);
-		Stop ();
-		WaitForPhase (3);
-		Click ("Skip learning");
-		Press ("Yes");
-		WaitForPhase (5);
-		Engine.Run (2);
+		PassToOpponent ();
 		Assert.Contains (told, Shown);
 		Assert.Contains (state, Shown);
 	}
