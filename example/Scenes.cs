@@ -74,6 +74,7 @@ public static class Scenes
 	}
 
 	// The game board, shared by GameScene and the TutorialScene; the tutorial starts with tutordone all false.
+	// Your shields are the shield tray's tokens, so only the opponent has a shield text.
 	static void Board (bool tutordone)
 	{
 		// prefabs
@@ -181,7 +182,7 @@ public static class Scenes
 			players [i].Hp = 12;
 			players [i].hptext = Text (who + " HP", players [i]);
 			players [i].vptext = Text (who + " VP", players [i]);
-			players [i].shieldtext = Text (who + " shield", players [i]);
+			if (i == 1) players [i].shieldtext = Text (who + " shield", players [i]);
 		}
 		Academyshow academy = Make<Academyshow> ("Academy");
 		academy.tray = Make ("Academy tray", academy);

@@ -32,6 +32,8 @@ public class Elementdeckscript : MonoBehaviour {
 
 
 	public void hptoscore(){
+		gamecontroller.player1.Hp --;
+		gamecontroller.player1.Vp += 1;
 	}
 
 

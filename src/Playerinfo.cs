@@ -32,6 +32,7 @@ public class Playerinfo : MonoBehaviour {
 	void Update () {
 		hptext.text = Hp.ToString ();
 		vptext.text = Vp.ToString ();
-		shieldtext.text = Shield.ToString ();
+		if (shieldtext != null)
+			shieldtext.text = Shield.ToString ();
 	}
 }

@@ -88,7 +88,7 @@ public class FlowTests
 		Assert.Contains ("Water deck count: 4", Shown);
 	}
 
-	[Theory, InlineData (0)]
+	[Theory, InlineData (1)]
 	public void The_opponent_reaching_20_VP_wins_and_the_game_goes_back_to_the_menu (int seed)
 	{
 		Start ("GameScene", seed);

@@ -199,8 +199,9 @@ public class GameTests
 		Start ("GameScene", 2);
 		string screen = Shown;
 		foreach (string line in new [] { "Deck count: 8", "Discard count: 0", "Fire in hand: 2", "Water in hand: 1", "Earth in hand: 1",
-			"Holy in hand: 0", "Fire deck count: 4", "Your HP: 12", "Your VP: 0", "Your shield: 0", "Opponent's HP: 12" })
+			"Holy in hand: 0", "Fire deck count: 4", "Your HP: 12", "Your VP: 0", "Opponent's HP: 12", "Opponent's shield: 0" })
 			Assert.Contains (line, screen);
+		Assert.DoesNotContain ("Your shield", screen);
 		Assert.Equal (0f, Game.phase.phase2.transform.localPosition.y, 2);
 		Assert.Equal (1f, Game.phase.phase1.transform.localPosition.y, 2);
 		Choose (Game.spellbook1);

@@ -90,7 +90,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void An_empty_deck_is_refilled_from_the_discard_pile ()
+	public void An_empty_deck_is_refilled_from_the_discard_pile_moving_1_HP_to_VP ()
 	{
 		Start ("GameScene", 1);
 		PassRound ();
@@ -99,11 +99,14 @@ public class RuleTests
 		Stop ();
 		WaitForPhase (3);
 		Assert.Contains ("Deck count: 0", Shown);
+		int hp = Game.player1.Hp, vp = Game.player1.Vp;
 		Click ("Skip learning");
 		Press ("Yes");
 		WaitForPhase (5);
 		Engine.Run (2);
 		Assert.Equal (4, Hand.Count);
+		Assert.Equal (hp - 1, Game.player1.Hp);
+		Assert.Equal (vp + 1, Game.player1.Vp);
 		Assert.Contains ("Deck count: 4", Shown);
 		Assert.Contains ("Discard count: 4", Shown);
 	}

@@ -254,7 +254,10 @@ namespace UnityEngine
 				if (words [0] == "quit") break;
 				if (words [0] == "click") {
 					GameObject target = arg == "" ? null : int.TryParse (arg, out int n) && n >= 1 && n <= listed.Count ? listed [n - 1] : Find (arg);
-					if (arg != "" && target == null) output.WriteLine ("nothing to click named " + arg);
+					if (arg != "" && target == null) {
+						output.WriteLine ("nothing to click named " + arg);
+						continue;
+					}
 					Click (target);
 					Run (2);
 				} else if (words [0] == "press") {
