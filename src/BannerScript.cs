@@ -76,7 +76,7 @@ public class BannerScript : MonoBehaviour {
 	public void changedisplay(bool b, string s, string s2, string s3)
 	{
 		selectedaction = 0;
-		ondisplay = true;
+		ondisplay = b;
 		nobtndisplay = true;
 		yesbtndisplay = true;
 		notification = s;

@@ -107,14 +107,14 @@ public class GameScript : MonoBehaviour {
 				losing ("Your HP is 0! You lose!")
 				);
 		}
-		if (player2.Hp<=0) {
+		else if (player2.Hp<=0) {
 			StartCoroutine(winning ("Your opponent HP is 0! You win!"));
 		}
 
-		if (player1.Vp>=20) {
+		else if (player1.Vp>=20) {
 			StartCoroutine(winning ("You reach 20 VP! You win!"));
 		}
-		if (player2.Vp>=20) {
+		else if (player2.Vp>=20) {
 			StartCoroutine(losing ("Your opponent reach 20 VP! You lose!"));
 		}
 

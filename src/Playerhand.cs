@@ -54,7 +54,7 @@ public class Playerhand : MonoBehaviour {
 			spendlist.RemoveAt(k);costlist.RemoveAt(0);
 			}
 		}
-		if (spendlist.Count==0) {return true;}
+		if (spendlist.Count==0 && costlist.Count==0) {return true;}
 		else {return false;}
 	}
 

@@ -41,6 +41,10 @@ public class GameTests
 		Start ("GameScene", 2);
 		Choose (Game.spellbook1);
 		Assert.Contains ("Prompt: Pay FIRE  for Fire Bolt", Shown);
+		Click (Card (FIRE), Engine.Step);
+		Pay (WATER);
+		Assert.Contains ("Prompt: Pay FIRE  for Fire Bolt", Shown);
+		Assert.Equal (4, Hand.Count);
 		Pay (FIRE);
 		WaitForPhase (3);
 		Assert.Equal (3, Hand.Count);
