@@ -85,7 +85,6 @@ public class Academyscript : MonoBehaviour {
 				handtraycontroller.settraystatus(true);
 				gamecontroller.bannercontrol.changedisplay(true,"Select a spell book to place the spell "+spellobject.name+".");
 			} else {
-				gamecontroller.bannercontrol.changedisplay(false);
 				popup.setupnotificationpopup("Insufficient learning cost.");
 				popup.startpopup();
 				traycontroller.settraystatus(false);

@@ -52,7 +52,7 @@ public class Elementdeckscript : MonoBehaviour {
 		print(Random.Range(0,_list.Count-1));
 		// this function shuffle the list we input
 		for (int i = 0; i < _list.Count*2; i++) {
-			int ind=Random.Range(0,_list.Count-1);
+			int ind=Random.Range(0,_list.Count);
 			_list.Add(_list[ind]);
 			_list.RemoveAt(ind);
 

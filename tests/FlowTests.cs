@@ -37,7 +37,7 @@ public class FlowTests
 		WaitForPhase (2);
 	}
 
-	[Theory, InlineData (0, false), InlineData (0, true)]
+	[Theory, InlineData (3, false), InlineData (3, true)]
 	public void Spell_effects_draw_and_extract_or_with_Stop_move_HP_to_VP (int seed, bool stop)
 	{
 		Start ("GameScene", seed);

@@ -56,7 +56,7 @@ public class GameTests
 	[Fact]
 	public void Learning_at_the_academy_adds_the_spell_to_the_chosen_book ()
 	{
-		Start ("GameScene", 7);
+		Start ("GameScene", 55);
 		Choose (Game.spellbook2);
 		Pay (WATER);
 		WaitForPhase (3);
@@ -200,7 +200,7 @@ public class GameTests
 	[Fact]
 	public void The_board_shows_counts_points_the_banner_and_the_phase ()
 	{
-		Start ("GameScene", 2);
+		Start ("GameScene", 5);
 		string screen = Shown;
 		foreach (string line in new [] { "Deck count: 8", "Discard count: 0", "Fire in hand: 2", "Water in hand: 1", "Earth in hand: 1",
 			"Holy in hand: 0", "Fire deck count: 4", "Your HP: 12", "Your VP: 0", "Opponent's HP: 12", "Opponent's shield: 0" })

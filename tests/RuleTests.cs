@@ -57,7 +57,7 @@ public class RuleTests
 	[Fact]
 	public void Fewer_than_two_elements_pass_the_learning_phase_with_a_popup ()
 	{
-		Start ("GameScene", 26);
+		Start ("GameScene", 8);
 		Choose (Game.spellbook1);
 		Stop ();
 		WaitForPhase (3);
@@ -127,7 +127,7 @@ public class RuleTests
 	[Fact]
 	public void An_attack_takes_the_opponents_shield_before_HP ()
 	{
-		Start ("GameScene", 1);
+		Start ("GameScene", 4);
 		Choose (Game.spellbook1);
 		Pay (FIRE);
 		WaitForPhase (3);
@@ -148,7 +148,7 @@ public class RuleTests
 	[Fact]
 	public void A_heal_adds_HP_below_12_and_VP_at_12 ()
 	{
-		Start ("GameScene", 24);
+		Start ("GameScene", 38);
 		Choose (Game.spellbook2);
 		Pay (WATER);
 		Assert.NotNull (Engine.Find ("Heal effect(Clone)"));
