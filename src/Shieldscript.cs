@@ -128,16 +128,16 @@ public class Shieldscript : MonoBehaviour {
 	void Update ()
 	{
 		//translate elements tabel between close and open
-		Vector3 tmpA = new Vector3 (7.79f, 1.93f, -1.2f);
+		Vector3 closedpos = new Vector3 (7.79f, 1.93f, -1.2f);
 		if (trayclosed == true) {
 			
-			tray.transform.position = Vector3.MoveTowards (tray.transform.position, tmpA, 0.5f);
+			tray.transform.position = Vector3.MoveTowards (tray.transform.position, closedpos, 0.5f);
 		}
 		
-		Vector3 tmpB = new Vector3 (0, 1.93f, -1.2f);
+		Vector3 openpos = new Vector3 (0, 1.93f, -1.2f);
 		if (trayclosed == false) {
 			
-			tray.transform.position = Vector3.MoveTowards (tray.transform.position, tmpB, 0.5f);
+			tray.transform.position = Vector3.MoveTowards (tray.transform.position, openpos, 0.5f);
 		}
 
 		updatehandvisual ();

@@ -14,9 +14,6 @@ public class Trashpilescript : MonoBehaviour {
 
     private bool learning;
 
-    public Trashpilescript () {
-    }
-
     public void setlearning (bool b) {
         learning = b;
     }
@@ -88,14 +85,14 @@ public class Trashpilescript : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        Vector3 openpos = new Vector3 (7.79f, 3.13f, - 1.3f);
+        Vector3 closedpos = new Vector3 (7.79f, 3.13f, - 1.3f);
         if (trayclosed) {
-            tray.transform.position = Vector3.MoveTowards (tray.transform.position, openpos, 0.5f);
+            tray.transform.position = Vector3.MoveTowards (tray.transform.position, closedpos, 0.5f);
         }
 
-        Vector3 closepos = new Vector3 (0,3.13f,-1.3f);
+        Vector3 openpos = new Vector3 (0,3.13f,-1.3f);
         if (!trayclosed) {
-            tray.transform.position = Vector3.MoveTowards (tray.transform.position, closepos, 0.5f);
+            tray.transform.position = Vector3.MoveTowards (tray.transform.position, openpos, 0.5f);
         }
 
         updatehandvisual ();
