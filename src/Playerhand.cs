@@ -18,43 +18,43 @@ public class Playerhand : MonoBehaviour {
 
 
 
-	public bool checkspendcost(List<int> checklist1, List<int> checklist2)
+	public bool checkspendcost(List<int> cost, List<int> spend)
 	{
-		List<int> spendlist=new List<int>();
-		for (int i=0;i<checklist1.Count;i++) {
-			spendlist.Add(checklist1[i]);
+		List<int> costlist=new List<int>();
+		for (int i=0;i<cost.Count;i++) {
+			costlist.Add(cost[i]);
 		}
 			
-		List<int> costlist=new List<int>();
+		List<int> spendlist=new List<int>();
 
-		for (int i=0;i<checklist2.Count;i++) {
-			costlist.Add(checklist2[i]);
+		for (int i=0;i<spend.Count;i++) {
+			spendlist.Add(spend[i]);
 		}
 		
-		print (costlist);
 		print (spendlist);
+		print (costlist);
 		int j=0;
 		int k=0;
-		while (k<(spendlist.Count) && j<(costlist.Count))		{
-			while (spendlist [k] == 6 && k<(spendlist.Count)) {k++;
-				if (k>=(spendlist.Count)){break;}
+		while (k<(costlist.Count) && j<(spendlist.Count))		{
+			while (costlist [k] == 6 && k<(costlist.Count)) {k++;
+				if (k>=(costlist.Count)){break;}
 			}
-			if (k<(spendlist.Count) ){
-				if(spendlist[k]==costlist[j]){
-					spendlist.RemoveAt(k);costlist.RemoveAt(j);j=0;
+			if (k<(costlist.Count) ){
+				if(costlist[k]==spendlist[j]){
+					costlist.RemoveAt(k);spendlist.RemoveAt(j);j=0;
 				}else{j++;}
 			}
 		}
 		j = 0;k = 0;
-		while (k<(spendlist.Count) && costlist.Count!=0) {
-			while (spendlist [k] !=6&& k<(spendlist.Count)) {k++;
-				if (k>=(spendlist.Count)){break;}
+		while (k<(costlist.Count) && spendlist.Count!=0) {
+			while (costlist [k] !=6&& k<(costlist.Count)) {k++;
+				if (k>=(costlist.Count)){break;}
 			}
-			if (k<(spendlist.Count) ){
-			spendlist.RemoveAt(k);costlist.RemoveAt(0);
+			if (k<(costlist.Count) ){
+			costlist.RemoveAt(k);spendlist.RemoveAt(0);
 			}
 		}
-		if (spendlist.Count==0 && costlist.Count==0) {return true;}
+		if (costlist.Count==0 && spendlist.Count==0) {return true;}
 		else {return false;}
 	}
 

@@ -195,11 +195,11 @@ public class Spell : MonoBehaviour {
 
 	public IEnumerator spendspellcastcost()
 	{
-		List<int> templist1 = new List<int>();
+		List<int> costlist = new List<int>();
 		handtray.settraystatus (false);
-		if (castcost1 != 0){templist1.Add (castcost1);}
-		if (castcost2 != 0){templist1.Add (castcost2);}
-		if (castcost3 != 0){templist1.Add (castcost3);}
+		if (castcost1 != 0){costlist.Add (castcost1);}
+		if (castcost2 != 0){costlist.Add (castcost2);}
+		if (castcost3 != 0){costlist.Add (castcost3);}
 		bool checkbool = false;
 		gamecontroller.bannercontrol.changedisplay(true, "Pay " + numcost2string() + " for " + spellname, "Stop");
 
@@ -208,7 +208,7 @@ public class Spell : MonoBehaviour {
 			gamecontroller.SetSelectedAction(0);
 			gamecontroller.setelementselecting(true);
 			gamecontroller.handtray.settraystatus(false);
-			while (gamecontroller.hand.getselectedlist().Count < templist1.Count) {
+			while (gamecontroller.hand.getselectedlist().Count < costlist.Count) {
 
 				if(gamecontroller.bannercontrol.getondisplay()){
 					yield return new WaitForSeconds (1);
@@ -216,15 +216,15 @@ public class Spell : MonoBehaviour {
 					break;
 				}
 			}
-			List<int> templist2 = new List<int> ();
+			List<int> spendlist = new List<int> ();
 			for (int i = 0; i < gamecontroller.hand.getselectedlist().Count; i++) {
-				templist2.Add (gamecontroller.hand.getselectedlist () [i]);
+				spendlist.Add (gamecontroller.hand.getselectedlist () [i]);
 			}
-			checkbool = gamecontroller.hand.checkspendcost (templist1, templist2);
+			checkbool = gamecontroller.hand.checkspendcost (costlist, spendlist);
 
 			if(checkbool == true) {
 				gamecontroller.bannercontrol.changedisplay(false);
-				checkbool = gamecontroller.hand.spendresources(templist2);
+				checkbool = gamecontroller.hand.spendresources(spendlist);
 			}
 			
 			handtray.settraystatus (false);
