@@ -48,13 +48,12 @@ public class Elementdeckscript : MonoBehaviour {
 	}
 
 	public void shuffle(List<int> list){ 
-		var _list=list;
-		print(Random.Range(0,_list.Count-1));
+		print(Random.Range(0,list.Count-1));
 		// this function shuffle the list we input
-		for (int i = 0; i < _list.Count*2; i++) {
-			int ind=Random.Range(0,_list.Count);
-			_list.Add(_list[ind]);
-			_list.RemoveAt(ind);
+		for (int i = 0; i < list.Count*2; i++) {
+			int ind=Random.Range(0,list.Count);
+			list.Add(list[ind]);
+			list.RemoveAt(ind);
 
 		}
 	}

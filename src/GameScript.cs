@@ -35,8 +35,7 @@ public class GameScript : MonoBehaviour {
 	public int SelectedAction;
 	public BannerScript bannercontrol;
 	public bool compairtwolost(List<int> s, List<int> r){
-		var temp= true;
-		return temp;
+		return true;
 	}
 	public void setelementselecting(bool b){
 		elementselecting = b;
